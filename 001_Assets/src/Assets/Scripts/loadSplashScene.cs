@@ -1,0 +1,8 @@
+using UnityEngine;
+
+
+public class loadSplashScene : MonoBehaviour {
+    void OnTriggerEnter(Collider other){
+		Application.LoadLevel("EndCredits");
+	}
+}

@@ -1,0 +1,22 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class musicControl : MonoBehaviour
+{
+	public musicControl()
+	{
+	}
+
+	public virtual void Awake()
+	{
+		GameObject delete = GameObject.Find("music");
+
+		if (delete)
+			Destroy(delete);
+	}
+
+	public virtual void Main()
+	{
+	}
+}
