@@ -64,7 +64,6 @@ namespace UnityEngine
 	public class Component : Object
 	{
 		public GameObject gameObject { get; internal set; }
-		public Transform transform => gameObject.transform;
 		public Renderer renderer => GetComponent<Renderer>();
 
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
