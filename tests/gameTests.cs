@@ -134,6 +134,10 @@ public class gameTests
 		Assert.True(On(splash.sphereFade) && On(splash.title) && On(splash.titlePsycho));
 		Assert.False(On(splash.comeBackMsg) || On(splash.comeBackPsychoMsg));
 		Assert.True(splash.buttonStart.activeSelf && splash.buttonStartPsycho.activeSelf);
+		// The sequence plays once: a title turned off later stays off.
+		splash.title.GetComponent<Animator>().SetBool("transition", false);
+		Play(3);
+		Assert.False(On(splash.title));
 	}
 
 	[Fact]

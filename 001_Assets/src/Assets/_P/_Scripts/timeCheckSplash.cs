@@ -36,7 +36,7 @@ public class timeCheckSplash : MonoBehaviour {
 			
 			}
 			
-		void Update() {
+		void Start() {
 		
 			DateTime eventTimeStart = DateTime.Parse(eventDateStart);
 			DateTime eventTimeEnd = DateTime.Parse(eventDateEnd);
