@@ -4,19 +4,11 @@ using UnityEngine;
 [Serializable]
 public class musicControl : MonoBehaviour
 {
-	public musicControl()
-	{
-	}
-
 	public virtual void Awake()
 	{
 		GameObject delete = GameObject.Find("music");
 
 		if (delete)
 			Destroy(delete);
-	}
-
-	public virtual void Main()
-	{
 	}
 }
