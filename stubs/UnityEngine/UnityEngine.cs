@@ -12,7 +12,7 @@ namespace UnityEngine
 		public string name;
 		internal bool destroyed;
 
-		public static implicit operator bool(Object obj) => (object)obj != null && !obj.destroyed;
+		public static implicit operator bool(Object obj) => obj != null && !obj.destroyed;
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
