@@ -1,4 +1,4 @@
-// One test a job of the game's scripts, in scenes laid out as Unity's would be, played by the stand-in's frame loop.
+// Tests of the game's scripts, in scenes laid out as Unity's would be, played by the stand-in's frame loop.
 // The stand-in's scene and clock are static, as Unity's are, so these tests run one at a time, in this one class.
 using System;
 using System.Collections.Generic;
